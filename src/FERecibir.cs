@@ -49,8 +49,8 @@ namespace FacturacionElectronica.Respuesta
         /* Método que realiza esta actividad repetitiva, del servicio de Windows */
         public void OnTimer(object sender, ElapsedEventArgs args)
         {
-            // Re-reading "tiempo" on every tick only changes the interval if the cached settings
-            // are refreshed.
+            // Re-reads "tiempo" on every tick, refreshing the cached settings first.
+            ConfigurationManager.RefreshSection("appSettings");
             timer.Interval = Convert.ToInt32(ConfigurationManager.AppSettings["tiempo"]);
             ejecutarServicio();
         }
