@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Runtime.CompilerServices;
 using System.ServiceProcess;
 using System.Timers;
 using FacturacionElectronica;
@@ -37,7 +38,7 @@ namespace FacturacionElectronica.Respuesta
         protected override void OnStart(string[] args)
         {
             // Runs one pass immediately so the first check does not wait a full interval.
-            ejecutarServicio();
+            System.Threading.Tasks.Task.Run(ejecutarServicio);
             timer.Start();
         }
 
@@ -55,6 +56,7 @@ namespace FacturacionElectronica.Respuesta
             ejecutarServicio();
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void ejecutarServicio()
         {
             try
@@ -79,9 +81,9 @@ namespace FacturacionElectronica.Respuesta
             }
             catch (Exception ex)
             {
-                // Any failure ends the whole pass silently; remaining documents wait for the next
-                // tick.
+                // Any failure is logged and ends the pass; remaining documents wait for the next tick.
                 string error = ex.Message;
+                EventLog.WriteEntry(error, System.Diagnostics.EventLogEntryType.Error);
             }
         }
 

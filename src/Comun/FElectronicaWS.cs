@@ -13,7 +13,7 @@ namespace Comun.FElectronicaWS
     {
         public string GetDocumentStatus(string company, int documentId, string customerId, string customerName)
         {
-            return base.Channel.GetDocumentStatus(company, documentId, customerId, customerName);
+            return Channel.GetDocumentStatus(company, documentId, customerId, customerName);
         }
     }
 }
