@@ -65,8 +65,8 @@ namespace FacturacionElectronica.Respuesta
                 Comun.FElectronicaWS.SvcQXElectronicBillingClient ws = new SvcQXElectronicBillingClient();
                 // The endpoint is looked up on every pass, so switching the active "FE" route
                 // takes effect without restarting.
-                GeneralLogica.clsRuteo ListaPuertos = GeneralLogica.clsRuteo.funSelectActivo("FE", -1);
-                ws.Endpoint.Address = new EndpointAddress(ListaPuertos.RTO_DIRECCION_IP + ListaPuertos.RTO_SWEB);  
+                GeneralLogica.clsRuteo objRuteo = GeneralLogica.clsRuteo.funSelectActivo("FE", -1);
+                ws.Endpoint.Address = new EndpointAddress(objRuteo.RTO_DIRECCION_IP + objRuteo.RTO_SWEB);  
                 List<clsPtvDocumento> ListaDoc = new List<clsPtvDocumento>();
                 ListaDoc = clsPtvDocumento.funSelectFE("", "", "", "", "", -1, 8, -1);
                 // Nothing pending means no calls to the web service.
