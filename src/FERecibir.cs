@@ -67,8 +67,7 @@ namespace FacturacionElectronica.Respuesta
                 // takes effect without restarting.
                 GeneralLogica.clsRuteo objRuteo = GeneralLogica.clsRuteo.funSelectActivo("FE", -1);
                 ws.Endpoint.Address = new EndpointAddress(objRuteo.RTO_DIRECCION_IP + objRuteo.RTO_SWEB);  
-                List<clsPtvDocumento> ListaDoc = new List<clsPtvDocumento>();
-                ListaDoc = clsPtvDocumento.funSelectFE("", "", "", "", "", -1, 8, -1);
+                List<clsPtvDocumento> ListaDoc = clsPtvDocumento.funSelectFE("", "", "", "", "", -1, 8, -1);
                 // Nothing pending means no calls to the web service.
                 if (ListaDoc.Count <= 0) return;
 
